@@ -1,0 +1,30 @@
+using UnityEngine.SceneManagement;
+using UnityEngine;
+
+public class Back : MonoBehaviour {
+
+    public Service service;
+
+    public void  BackToMainUI(){
+        Destroy(AAManager.instance.gameObject);
+        SceneManager.LoadScene("MainUI");
+		}
+    public void BackMainUI() {
+        Destroy(JYGameBGM.instance.gameObject);
+        SceneManager.LoadScene("MainUI");
+    }
+    public void BaMainUI()
+    {
+        service.CallUIType();
+        if (GlobalValue.UITpyeAppear == 1)
+        {
+            SceneManager.LoadScene("MainUI");
+        }
+        else if(GlobalValue.UITpyeAppear == 2)
+        {
+            SceneManager.LoadScene("MainUI2");
+        }
+
+    }
+
+}

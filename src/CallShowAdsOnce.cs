@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class CallShowAdsOnce : MonoBehaviour {
+    void OnEnable() {
+        Camera.main.GetComponent<Service>().CallShowAds();
+    }
+}
