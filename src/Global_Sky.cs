@@ -1,0 +1,3 @@
+public class Global_Sky {
+    public static bool GameOver;
+}

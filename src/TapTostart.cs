@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class TapTostart : MonoBehaviour {
+    public static bool affichscore;
+}
