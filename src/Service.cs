@@ -344,19 +344,19 @@ public class Service : MonoBehaviour {
         }
         else if (SceneManager.GetActiveScene().name == "Main_Fly" && !GameController.instance.isGameOver) {
             CallUIType();
-            if (GlobalValue.UITpyeAppear == 1) {
+            if (GlobalValue.UITypeAppear == 1) {
                 SceneManager.LoadScene("MainUI");
             }
-            else if (GlobalValue.UITpyeAppear == 2) {
+            else if (GlobalValue.UITypeAppear == 2) {
                 SceneManager.LoadScene("MainUI2");
             }
         }
         else if (SceneManager.GetActiveScene().name == "NewFlyBoyGirl") {
             CallUIType();
-            if (GlobalValue.UITpyeAppear == 1) {
+            if (GlobalValue.UITypeAppear == 1) {
                 SceneManager.LoadScene("MainUI");
             }
-            else if (GlobalValue.UITpyeAppear == 2) {
+            else if (GlobalValue.UITypeAppear == 2) {
                 SceneManager.LoadScene("MainUI2");
             }
         }
@@ -415,7 +415,7 @@ public class Service : MonoBehaviour {
 
     public void GetUIType(string str) {
         int value = int.Parse(str);
-        GlobalValue.UITpyeAppear = value;
+        GlobalValue.UITypeAppear = value;
     }
 
     public void OpenInfo() {

@@ -50,9 +50,9 @@ public class changeText : MonoBehaviour {
             IEnumerator changescene()
         {
         yield return new WaitForSeconds(3f);
-        if (GlobalValue.UITpyeAppear == 2)
+        if (GlobalValue.UITypeAppear == 2)
             SceneManager.LoadScene("MainUI2");
-        else if (GlobalValue.UITpyeAppear == 1)
+        else if (GlobalValue.UITypeAppear == 1)
         {
             SceneManager.LoadScene("MainUI");
         }

@@ -124,7 +124,7 @@ public class ServiceTests : SceneTest {
         service.CallGetNoTest_BL();
         service.CallShowAdsLevel();
         service.CallUIType();
-        Assert.Equal(new[] { 2, 3, 4, 5, 6 }, new[] { GlobalValue.VideoAppear, GlobalValue.CommentAppear, GlobalValue.GetNoTest_BL, GlobalValue.GetShowAdsLevel, GlobalValue.UITpyeAppear });
+        Assert.Equal(new[] { 2, 3, 4, 5, 6 }, new[] { GlobalValue.VideoAppear, GlobalValue.CommentAppear, GlobalValue.GetNoTest_BL, GlobalValue.GetShowAdsLevel, GlobalValue.UITypeAppear });
     }
 
     [Fact]
