@@ -166,7 +166,7 @@ public class Service : MonoBehaviour {
             else if (order_num1 == 2) {
                 int reward = SgLib.DailyRewardController.Instance.GetRandomReward();
 
-                int num = (int)reward / 5 * 5;
+                int num = reward / 5 * 5;
 
                 RewardUIManager.instance.ShowRewardUI(num);
             }
